@@ -185,7 +185,7 @@
                                     </asp:PopupControlExtender>
                                 </ContentTemplate>
                             </asp:UpdatePanel>
-                        </div
+                        </div>
                     </td>
                    
                     <td>

@@ -1,0 +1,3 @@
+public partial class Usercontrols_PrintMaster : System.Web.UI.UserControl
+{
+}

@@ -1,0 +1,234 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Web.UI.WebControls;
+using Mono.Data.Sqlite;
+
+public partial class blackbox3 : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (IsPostBack)
+            return;
+        tbfdate.Text = tbtodate.Text = DateTime.Today.ToString("d-MM-yyyy");
+        rdiobtndetailornot.SelectedIndex = 0;
+        tick(chklscolumn, true);
+        showreport(false);
+        ddlcollege.DataSource = select("select college_code, college_name from college order by college_code");
+        ddlcollege.DataTextField = "college_name";
+        ddlcollege.DataValueField = "college_code";
+        ddlcollege.DataBind();
+        bindall();
+    }
+
+    DataTable select(string sql, params object[] values)
+    {
+        var dt = new DataTable();
+        using (var con = new SqliteConnection(ConfigurationManager.ConnectionStrings["blackbox"].ConnectionString))
+        using (var cmd = new SqliteCommand(sql, con))
+        {
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            new SqliteDataAdapter(cmd).Fill(dt);
+        }
+        return dt;
+    }
+
+    string ticked(CheckBoxList lst)
+    {
+        return "," + string.Join(",", lst.Items.Cast<ListItem>().Where(li => li.Selected).Select(li => li.Value)) + ",";
+    }
+
+    void tick(CheckBoxList lst, bool state)
+    {
+        foreach (ListItem li in lst.Items)
+            li.Selected = state;
+    }
+
+    void count(CheckBoxList lst, CheckBox all, TextBox txt, string name)
+    {
+        int n = lst.Items.Cast<ListItem>().Count(li => li.Selected);
+        txt.Text = n == 0 ? "---Select---" : name + " (" + n + ")";
+        all.Checked = n > 0 && n == lst.Items.Count;
+    }
+
+    void bind(CheckBoxList lst, CheckBox all, TextBox txt, string name, DataTable dt)
+    {
+        lst.DataSource = dt;
+        lst.DataTextField = dt.Columns[1].ColumnName;
+        lst.DataValueField = dt.Columns[0].ColumnName;
+        lst.DataBind();
+        tick(lst, true);
+        count(lst, all, txt, name);
+    }
+
+    void bindall()
+    {
+        bindbranch();
+        binddesi();
+        bindstaff();
+        binddegsubject();
+        bindhour();
+    }
+
+    string branchname()
+    {
+        return chkdegreewise.Checked ? "Degree" : "Department";
+    }
+
+    void bindbranch()
+    {
+        string sql = chkdegreewise.Checked
+            ? "select degree_code, degree_name from degree where college_code = @p0 order by degree_code"
+            : "select dept_code, dept_name from department where college_code = @p0 order by dept_code";
+        bind(chklstbranch, chkbranch, txtbranch, branchname(), select(sql, ddlcollege.SelectedValue));
+    }
+
+    void binddesi()
+    {
+        bind(cbldesi, chkdesi, txtdesi, "Designation", select("select desig_code, desig_name from designation where college_code = @p0 order by desig_code", ddlcollege.SelectedValue));
+    }
+
+    void bindstaff()
+    {
+        bind(chklststaff, chkstaff, txtstaff, "Staff", select("select staff_code, staff_name from staff where college_code = @p0 and instr(@p1, ',' || desig_code || ',') > 0 and (@p2 is null or instr(@p2, ',' || dept_code || ',') > 0) order by staff_code",
+            ddlcollege.SelectedValue, ticked(cbldesi), chkdegreewise.Checked ? null : ticked(chklstbranch)));
+    }
+
+    void binddegsubject()
+    {
+        bind(cblDegSubject, chkDegSubject, txtDegSubject, "Subject", select("select s.subject_code, s.subject_name from subject s join degree d on d.degree_code = s.degree_code where d.college_code = @p0 and (@p1 is null or instr(@p1, ',' || s.degree_code || ',') > 0) order by s.subject_code",
+            ddlcollege.SelectedValue, chkdegreewise.Checked ? ticked(chklstbranch) : null));
+    }
+
+    void bindhour()
+    {
+        chklstsubject.Items.Clear();
+        int hours = Convert.ToInt32(select("select no_of_hours from college where college_code = @p0", ddlcollege.SelectedValue).Rows[0][0]);
+        for (int h = 1; h <= hours; h++)
+            chklstsubject.Items.Add(h.ToString());
+        tick(chklstsubject, true);
+        count(chklstsubject, chksubject, txtsubject, "Hour");
+    }
+
+    void branchchanged()
+    {
+        count(chklstbranch, chkbranch, txtbranch, branchname());
+        if (chkdegreewise.Checked)
+            binddegsubject();
+        else
+            bindstaff();
+    }
+
+    void showreport(bool visible)
+    {
+        FpSpread1.Visible = lblrptname.Visible = txtexcelname.Visible = btnxl.Visible = btnprintmaster.Visible = visible;
+    }
+
+    string day(TextBox txt)
+    {
+        DateTime d;
+        return DateTime.TryParseExact(txt.Text, "d-MM-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d.ToString("yyyy-MM-dd") : null;
+    }
+
+    void datecheck()
+    {
+        lbldatediff.Visible = day(tbfdate) != null && day(tbtodate) != null && string.CompareOrdinal(day(tbfdate), day(tbtodate)) > 0;
+    }
+
+    protected void ddlcollege_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindall();
+    }
+
+    protected void chkdegreewise_CheckedChanged(object sender, EventArgs e)
+    {
+        bindbranch();
+        bindstaff();
+        binddegsubject();
+    }
+
+    protected void chkbranch_CheckedChanged(object sender, EventArgs e)
+    {
+        tick(chklstbranch, chkbranch.Checked);
+        branchchanged();
+    }
+
+    protected void chklstbranch_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        branchchanged();
+    }
+
+    protected void chkdesi_CheckedChanged(object sender, EventArgs e)
+    {
+        tick(cbldesi, chkdesi.Checked);
+        cbldesi_SelectedIndexChanged(sender, e);
+    }
+
+    protected void cbldesi_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        count(cbldesi, chkdesi, txtdesi, "Designation");
+        bindstaff();
+    }
+
+    protected void chkstaff_CheckedChanged(object sender, EventArgs e)
+    {
+        tick(chklststaff, chkstaff.Checked);
+        chklststaff_SelectedIndexChanged(sender, e);
+    }
+
+    protected void chklststaff_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        count(chklststaff, chkstaff, txtstaff, "Staff");
+    }
+
+    protected void chkDegsubject_CheckedChanged(object sender, EventArgs e)
+    {
+        tick(cblDegSubject, chkDegSubject.Checked);
+        chklDegstsubject_SelectedIndexChanged(sender, e);
+    }
+
+    protected void chklDegstsubject_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        count(cblDegSubject, chkDegSubject, txtDegSubject, "Subject");
+    }
+
+    protected void chksubject_CheckedChanged(object sender, EventArgs e)
+    {
+        tick(chklstsubject, chksubject.Checked);
+        chklstsubject_SelectedIndexChanged(sender, e);
+    }
+
+    protected void chklstsubject_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        count(chklstsubject, chksubject, txtsubject, "Hour");
+    }
+
+    protected void tbfdate_TextChanged(object sender, EventArgs e)
+    {
+        datecheck();
+    }
+
+    protected void tbtodate_TextChanged(object sender, EventArgs e)
+    {
+        datecheck();
+    }
+
+    protected void Buttongo_Click(object sender, EventArgs e)
+    {
+    }
+
+    protected void chklscolumn_SelectedIndexChanged(object sender, EventArgs e)
+    {
+    }
+
+    protected void btnxl_Click(object sender, EventArgs e)
+    {
+    }
+
+    protected void btnprintmaster_Click(object sender, EventArgs e)
+    {
+    }
+}
