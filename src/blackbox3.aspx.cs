@@ -1,9 +1,11 @@
 using System;
 using System.Configuration;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Web.UI.WebControls;
+using FarPoint.Web.Spread;
 using Mono.Data.Sqlite;
 
 public partial class blackbox3 : System.Web.UI.Page
@@ -138,6 +140,14 @@ public partial class blackbox3 : System.Web.UI.Page
         lbldatediff.Visible = day(tbfdate) != null && day(tbtodate) != null && string.CompareOrdinal(day(tbfdate), day(tbtodate)) > 0;
     }
 
+    List<int> columnorder()
+    {
+        List<int> order = (ViewState["order"] as int[] ?? new int[0]).Where(i => chklscolumn.Items[i].Selected).ToList();
+        order.AddRange(Enumerable.Range(0, chklscolumn.Items.Count).Where(i => chklscolumn.Items[i].Selected && !order.Contains(i)));
+        ViewState["order"] = order.ToArray();
+        return order;
+    }
+
     protected void ddlcollege_SelectedIndexChanged(object sender, EventArgs e)
     {
         bindall();
@@ -218,10 +228,51 @@ public partial class blackbox3 : System.Web.UI.Page
 
     protected void Buttongo_Click(object sender, EventArgs e)
     {
+        string from = day(tbfdate), to = day(tbtodate);
+        datecheck();
+        lblerror.Text = from == null || to == null ? "Enter the dates as d-MM-yyyy" : ticked(chklststaff) == ",," ? "Select the staff"
+            : ticked(cblDegSubject) == ",," ? "Select the subjects" : ticked(chklstsubject) == ",," ? "Select the hours" : "";
+        lblerror.Visible = lblerror.Text != "";
+        Labelstaf.Visible = false;
+        showreport(false);
+        if (lblerror.Visible || lbldatediff.Visible)
+            return;
+        bool detail = rdiobtndetailornot.SelectedValue == "Detail";
+        DataTable dt = select("select d.dept_name, g.desig_name, s.category, s.staff_type, s.staff_code, s.staff_name, "
+            + (detail ? "cast(strftime('%d', c.class_date) as integer) || strftime('-%m-%Y', c.class_date), c.hour, e.degree_name, b.subject_name, coalesce(c.entered_on, 'Not Entered')"
+                : "count(*), count(c.entered_on), count(*) - count(c.entered_on)")
+            + " from classhour c join staff s on s.staff_code = c.staff_code join department d on d.dept_code = s.dept_code"
+            + " join designation g on g.desig_code = s.desig_code join subject b on b.subject_code = c.subject_code join degree e on e.degree_code = b.degree_code"
+            + " where s.college_code = @p0 and c.class_date between @p1 and @p2 and instr(@p3, ',' || c.staff_code || ',') > 0"
+            + " and instr(@p4, ',' || c.subject_code || ',') > 0 and instr(@p5, ',' || c.hour || ',') > 0"
+            + (detail ? " order by s.staff_code, c.class_date, c.hour" : " group by s.staff_code order by s.staff_code"),
+            ddlcollege.SelectedValue, from, to, ticked(chklststaff), ticked(cblDegSubject), ticked(chklstsubject));
+        Labelstaf.Visible = dt.Rows.Count == 0;
+        if (Labelstaf.Visible)
+            return;
+        string[] heads = chklscolumn.Items.Cast<ListItem>().Select(li => li.Text)
+            .Concat(detail ? new[] { "Date", "Hour", "Degree", "Subject", "Entered On" } : new[] { "Total Hours", "Entered", "Not Entered" }).ToArray();
+        List<int> cols = columnorder().Concat(Enumerable.Range(6, heads.Length - 6)).ToList();
+        SheetView sheet = FpSpread1.Sheets[0];
+        sheet.RowCount = dt.Rows.Count;
+        sheet.ColumnCount = cols.Count + 1;
+        sheet.ColumnHeader.Cells[0, 0].Text = "S.No";
+        for (int c = 0; c < cols.Count; c++)
+            sheet.ColumnHeader.Cells[0, c + 1].Text = heads[cols[c]];
+        for (int r = 0; r < dt.Rows.Count; r++)
+        {
+            sheet.Cells[r, 0].Text = (r + 1).ToString();
+            for (int c = 0; c < cols.Count; c++)
+                sheet.Cells[r, c + 1].Text = dt.Rows[r][cols[c]].ToString();
+        }
+        showreport(true);
     }
 
     protected void chklscolumn_SelectedIndexChanged(object sender, EventArgs e)
     {
+        columnorder();
+        if (FpSpread1.Visible)
+            Buttongo_Click(sender, e);
     }
 
     protected void btnxl_Click(object sender, EventArgs e)
