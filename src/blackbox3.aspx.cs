@@ -127,6 +127,7 @@ public partial class blackbox3 : System.Web.UI.Page
     void showreport(bool visible)
     {
         FpSpread1.Visible = lblrptname.Visible = txtexcelname.Visible = btnxl.Visible = btnprintmaster.Visible = visible;
+        Printcontrol.Visible = false;
     }
 
     string day(TextBox txt)
@@ -277,9 +278,20 @@ public partial class blackbox3 : System.Web.UI.Page
 
     protected void btnxl_Click(object sender, EventArgs e)
     {
+        lblerror.Text = "Enter the report name";
+        lblerror.Visible = txtexcelname.Text.Trim() == "";
+        if (lblerror.Visible)
+            return;
+        Response.Clear();
+        Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+        Response.AddHeader("Content-Disposition", "attachment; filename=\"" + txtexcelname.Text.Trim() + ".xlsx\"");
+        FpSpread1.SaveExcel(Response.OutputStream);
+        Response.End();
     }
 
     protected void btnprintmaster_Click(object sender, EventArgs e)
     {
+        Printcontrol.loadspread(FpSpread1, ddlcollege.SelectedItem.Text, "Black Box", "From : " + tbfdate.Text + "  To : " + tbtodate.Text);
+        Printcontrol.Visible = true;
     }
 }
