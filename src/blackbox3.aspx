@@ -189,29 +189,29 @@
                     </td>
                    
                     <td>
-                        <asp:Label ID="lblsubject" Width="61px" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
+                        <asp:Label ID="lblhour" Width="61px" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                             Font-Size="Medium" Text="Hour" Style="font-family: 'Book Antiqua';" ForeColor="Black"></asp:Label>
                     </td>
                     <td>
                         <div style="position: relative;">
                             <asp:UpdatePanel ID="UpdatePanel4" runat="server">
                                 <ContentTemplate>
-                                    <asp:TextBox ID="txtsubject" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
+                                    <asp:TextBox ID="txthour" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                                         Font-Size="Medium" Height="20px" ReadOnly="True" Style="font-family: 'Book Antiqua';"
                                         Text="---Select---" Width="100px"></asp:TextBox>
                                     &nbsp;&nbsp;&nbsp;
-                                    <asp:Panel ID="psubject" runat="server" CssClass="multxtpanel" Style="overflow-x: hidden;
+                                    <asp:Panel ID="phour" runat="server" CssClass="multxtpanel" Style="overflow-x: hidden;
                                         overflow-y: hidden;">
-                                        <asp:CheckBox ID="chksubject" runat="server" AutoPostBack="True" Font-Bold="True"
-                                            Font-Names="Book Antiqua" Font-Size="Medium" OnCheckedChanged="chksubject_CheckedChanged"
+                                        <asp:CheckBox ID="chkhour" runat="server" AutoPostBack="True" Font-Bold="True"
+                                            Font-Names="Book Antiqua" Font-Size="Medium" OnCheckedChanged="chkhour_CheckedChanged"
                                             Text="Select All" />
-                                        <asp:CheckBoxList ID="chklstsubject" runat="server" AutoPostBack="True" Font-Bold="True"
-                                            Font-Names="Book Antiqua" Font-Size="Medium" Height="58px" OnSelectedIndexChanged="chklstsubject_SelectedIndexChanged"
+                                        <asp:CheckBoxList ID="chklsthour" runat="server" AutoPostBack="True" Font-Bold="True"
+                                            Font-Names="Book Antiqua" Font-Size="Medium" Height="58px" OnSelectedIndexChanged="chklsthour_SelectedIndexChanged"
                                             Style="font-family: 'Book Antiqua'">
                                         </asp:CheckBoxList>
                                     </asp:Panel>
-                                    <asp:PopupControlExtender ID="PopupControlExtender4" runat="server" TargetControlID="txtsubject"
-                                        PopupControlID="psubject" Position="Bottom">
+                                    <asp:PopupControlExtender ID="PopupControlExtender4" runat="server" TargetControlID="txthour"
+                                        PopupControlID="phour" Position="Bottom">
                                     </asp:PopupControlExtender>
                                 </ContentTemplate>
                             </asp:UpdatePanel>

@@ -107,12 +107,12 @@ public partial class blackbox3 : System.Web.UI.Page
 
     void bindhour()
     {
-        chklstsubject.Items.Clear();
+        chklsthour.Items.Clear();
         int hours = Convert.ToInt32(select("select no_of_hours from college where college_code = @p0", ddlcollege.SelectedValue).Rows[0][0]);
         for (int h = 1; h <= hours; h++)
-            chklstsubject.Items.Add(h.ToString());
-        tick(chklstsubject, true);
-        count(chklstsubject, chksubject, txtsubject, "Hour");
+            chklsthour.Items.Add(h.ToString());
+        tick(chklsthour, true);
+        count(chklsthour, chkhour, txthour, "Hour");
     }
 
     void branchchanged()
@@ -206,15 +206,15 @@ public partial class blackbox3 : System.Web.UI.Page
         count(cblDegSubject, chkDegSubject, txtDegSubject, "Subject");
     }
 
-    protected void chksubject_CheckedChanged(object sender, EventArgs e)
+    protected void chkhour_CheckedChanged(object sender, EventArgs e)
     {
-        tick(chklstsubject, chksubject.Checked);
-        chklstsubject_SelectedIndexChanged(sender, e);
+        tick(chklsthour, chkhour.Checked);
+        chklsthour_SelectedIndexChanged(sender, e);
     }
 
-    protected void chklstsubject_SelectedIndexChanged(object sender, EventArgs e)
+    protected void chklsthour_SelectedIndexChanged(object sender, EventArgs e)
     {
-        count(chklstsubject, chksubject, txtsubject, "Hour");
+        count(chklsthour, chkhour, txthour, "Hour");
     }
 
     protected void tbfdate_TextChanged(object sender, EventArgs e)
@@ -232,7 +232,7 @@ public partial class blackbox3 : System.Web.UI.Page
         string from = day(tbfdate), to = day(tbtodate);
         datecheck();
         lblerror.Text = from == null || to == null ? "Enter the dates as d-MM-yyyy" : ticked(chklststaff) == ",," ? "Select the staff"
-            : ticked(cblDegSubject) == ",," ? "Select the subjects" : ticked(chklstsubject) == ",," ? "Select the hours" : "";
+            : ticked(cblDegSubject) == ",," ? "Select the subjects" : ticked(chklsthour) == ",," ? "Select the hours" : "";
         lblerror.Visible = lblerror.Text != "";
         Labelstaf.Visible = false;
         showreport(false);
@@ -247,7 +247,7 @@ public partial class blackbox3 : System.Web.UI.Page
             + " where s.college_code = @p0 and c.class_date between @p1 and @p2 and instr(@p3, ',' || c.staff_code || ',') > 0"
             + " and instr(@p4, ',' || c.subject_code || ',') > 0 and instr(@p5, ',' || c.hour || ',') > 0"
             + (detail ? " order by s.staff_code, c.class_date, c.hour" : " group by s.staff_code order by s.staff_code"),
-            ddlcollege.SelectedValue, from, to, ticked(chklststaff), ticked(cblDegSubject), ticked(chklstsubject));
+            ddlcollege.SelectedValue, from, to, ticked(chklststaff), ticked(cblDegSubject), ticked(chklsthour));
         Labelstaf.Visible = dt.Rows.Count == 0;
         if (Labelstaf.Visible)
             return;

@@ -4,7 +4,7 @@ using Xunit;
 
 public class FilterTests
 {
-    static string[] TextBoxes(BlackBoxPage page) => new[] { page["txtbranch"], page["txtdesi"], page["txtstaff"], page["txtDegSubject"], page["txtsubject"] };
+    static string[] TextBoxes(BlackBoxPage page) => new[] { page["txtbranch"], page["txtdesi"], page["txtstaff"], page["txtDegSubject"], page["txthour"] };
 
     [Fact]
     public async Task OpeningThePageFillsAndTicksEveryList()

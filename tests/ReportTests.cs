@@ -52,7 +52,7 @@ public class ReportTests
     [InlineData("tbfdate", "2026-11-01", "lblerror", "Enter the dates as d-MM-yyyy")]
     [InlineData("chklststaff", null, "lblerror", "Select the staff")]
     [InlineData("cblDegSubject", null, "lblerror", "Select the subjects")]
-    [InlineData("chklstsubject", null, "lblerror", "Select the hours")]
+    [InlineData("chklsthour", null, "lblerror", "Select the hours")]
     [InlineData("tbfdate", "6-11-2026", "lbldatediff", "From Date Should not be greater than To Date")]
     [InlineData("tbtodate", "1-11-2026", "Labelstaf", "There is no class for the staff between the given date")]
     public async Task EachMistakeShowsItsMessageAndHidesTheReport(string field, string value, string label, string message)
