@@ -173,10 +173,10 @@
                                     <asp:Panel ID="Panel1" runat="server" Width="254px" CssClass="multxtpanel" Style="overflow-x: hidden;
                                         overflow-y: hidden;">
                                         <asp:CheckBox ID="chkDegSubject" runat="server" AutoPostBack="True" Font-Bold="True"
-                                            Font-Names="Book Antiqua" Font-Size="Medium" OnCheckedChanged="chkDegsubject_CheckedChanged"
+                                            Font-Names="Book Antiqua" Font-Size="Medium" OnCheckedChanged="chkDegSubject_CheckedChanged"
                                             Text="Select All" />
                                         <asp:CheckBoxList ID="cblDegSubject" runat="server" AutoPostBack="True" Font-Bold="True"
-                                            Font-Names="Book Antiqua" Font-Size="Medium" Height="58px" OnSelectedIndexChanged="chklDegstsubject_SelectedIndexChanged"
+                                            Font-Names="Book Antiqua" Font-Size="Medium" Height="58px" OnSelectedIndexChanged="cblDegSubject_SelectedIndexChanged"
                                             Style="font-family: 'Book Antiqua'">
                                         </asp:CheckBoxList>
                                     </asp:Panel>

@@ -195,13 +195,13 @@ public partial class blackbox3 : System.Web.UI.Page
         count(chklststaff, chkstaff, txtstaff, "Staff");
     }
 
-    protected void chkDegsubject_CheckedChanged(object sender, EventArgs e)
+    protected void chkDegSubject_CheckedChanged(object sender, EventArgs e)
     {
         tick(cblDegSubject, chkDegSubject.Checked);
-        chklDegstsubject_SelectedIndexChanged(sender, e);
+        cblDegSubject_SelectedIndexChanged(sender, e);
     }
 
-    protected void chklDegstsubject_SelectedIndexChanged(object sender, EventArgs e)
+    protected void cblDegSubject_SelectedIndexChanged(object sender, EventArgs e)
     {
         count(cblDegSubject, chkDegSubject, txtDegSubject, "Subject");
     }
