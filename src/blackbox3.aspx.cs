@@ -253,7 +253,7 @@ public partial class blackbox3 : System.Web.UI.Page
             return;
         string[] heads = chklscolumn.Items.Cast<ListItem>().Select(li => li.Text)
             .Concat(detail ? new[] { "Date", "Hour", "Degree", "Subject", "Entered On" } : new[] { "Total Hours", "Entered", "Not Entered" }).ToArray();
-        List<int> cols = columnorder().Concat(Enumerable.Range(6, heads.Length - 6)).ToList();
+        List<int> cols = columnorder().Concat(Enumerable.Range(chklscolumn.Items.Count, heads.Length - chklscolumn.Items.Count)).ToList();
         SheetView sheet = FpSpread1.Sheets[0];
         sheet.RowCount = dt.Rows.Count;
         sheet.ColumnCount = cols.Count + 1;
